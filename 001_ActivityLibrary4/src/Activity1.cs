@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Workflow.ComponentModel;
-using System.Workflow.ComponentModel.Serialization;
 using System.Workflow.ComponentModel.Compiler;
 
 namespace ActivityLibrary4

@@ -16,6 +16,7 @@ namespace WorkflowLibrary1
         private string oper;
         private int para1;
         private int para2;
+        private Activity1 activity11;
 
         /// <summary>
         /// CanModifyActivities must be true while the child activity is added and bindings are set,

@@ -26,17 +26,17 @@ namespace Tests
             CanModifyActivities = false;
         }
 
-        public string Operator { set { activity.Operator = value; } }
+        public string Oper { set { activity.Operator = value; } }
         public int Para1 { set { activity.Para1 = value; } }
         public int Para2 { set { activity.Para2 = value; } }
     }
 
     public class WorkflowTests
     {
-        private static WorkflowInstance Create(System.Type workflowType, string oper, int para1, int para2, string operName)
+        private static WorkflowInstance Create(System.Type workflowType, string oper, int para1, int para2)
         {
             Dictionary<string, object> arguments = new Dictionary<string, object>();
-            arguments.Add(operName, oper);
+            arguments.Add("Oper", oper);
             arguments.Add("Para1", para1);
             arguments.Add("Para2", para2);
             return new WorkflowRuntime().CreateWorkflow(workflowType, arguments);
@@ -51,7 +51,7 @@ namespace Tests
         public void Activity1CalculatesThroughTheRuntime(string oper, string expected)
         {
             CalculatorWorkflow.Result = "not raised";
-            Create(typeof(CalculatorWorkflow), oper, 6, 2, "Operator").Start();
+            Create(typeof(CalculatorWorkflow), oper, 6, 2).Start();
             Assert.Equal(expected, CalculatorWorkflow.Result);
         }
 
@@ -74,7 +74,7 @@ namespace Tests
         public void RuntimeRefusesWorkflow1ThatFailsValidation(string oper, int para2, string property)
         {
             WorkflowValidationFailedException ex = Assert.Throws<WorkflowValidationFailedException>(
-                () => Create(typeof(Workflow1), oper, 6, para2, "Oper"));
+                () => Create(typeof(Workflow1), oper, 6, para2));
             ValidationError error = Assert.Single(ex.Errors);
             Assert.Equal(property, error.PropertyName);
             Assert.False(error.IsWarning);

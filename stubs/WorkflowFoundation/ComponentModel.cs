@@ -46,8 +46,8 @@ namespace System.Workflow.ComponentModel
         {
             for (Activity activity = bound; activity != null; activity = activity.Parent)
             {
-                PropertyInfo property = activity.GetType().GetProperty(Path);
-                if (activity.Name == Name && property != null)
+                PropertyInfo property = activity.Name == Name ? activity.GetType().GetProperty(Path) : null;
+                if (property != null)
                     return property.GetValue(activity, null);
             }
             throw new InvalidOperationException(string.Format("Activity bind '{0}.{1}' finds nothing.", Name, Path));

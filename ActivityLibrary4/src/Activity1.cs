@@ -82,7 +82,7 @@ namespace ActivityLibrary4
             else if (Operator == "*")
                 e.Result = (Para1 * Para2).ToString();
             else if (Operator == "/")
-                e.Result = Para2 == 0 ? "除数不能为0" : (Para1 / Para2).ToString();
+                e.Result = Para2 == 0 ? CustomActivityValidator.ZeroDivisorMessage : (Para1 / Para2).ToString();
             RaiseGenericEvent<CustomActivityEventArgs>(InvokedEvent, this, e);
             return ActivityExecutionStatus.Closed;
         }

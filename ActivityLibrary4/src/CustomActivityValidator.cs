@@ -5,6 +5,8 @@ namespace ActivityLibrary4
 {
     public class CustomActivityValidator : ActivityValidator
     {
+        internal const string ZeroDivisorMessage = "除数不能为0";
+
         public override ValidationErrorCollection ValidateProperties(ValidationManager manager, object obj)
         {
             // Starts from the base errors so that standard property checks are kept.
@@ -21,7 +23,7 @@ namespace ActivityLibrary4
                 // and not a warning.
                 if (activity.Para2==0)
                 {
-                    errors.Add(new ValidationError("除数不能为0", 1, false, Activity1.Para2Property.Name));
+                    errors.Add(new ValidationError(ZeroDivisorMessage, 1, false, Activity1.Para2Property.Name));
                  }
             }
             return errors;
